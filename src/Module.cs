@@ -178,7 +178,7 @@ internal partial class Module
             if (*(int *)pNewName == 0) {
                 return -2147024882;
             }
-            memcpy(*(void**)pNewName, (void*)Name, length);
+            memcpy((void*)*(int *)pNewName, (void*)Name, length);
         } else {
             *(int *)pNewName = 0;
         }
@@ -195,7 +195,7 @@ internal partial class Module
     }
     public unsafe static int bic(CAllocateHierarchy *hierarchy, _D3DXFRAME *pFrameToFree) {
         if (*(int *)pFrameToFree != 0) {
-            buf(*(void**)pFrameToFree);
+            buf((void*)*(int *)pFrameToFree);
             *(int *)pFrameToFree = 0;
         }
         if (pFrameToFree != null) {

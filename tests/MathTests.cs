@@ -1,0 +1,49 @@
+using Xunit;
+
+public unsafe class MathTests
+{
+    static float[] Values(void *values, int count) {
+        return new System.Span<float>(values, count).ToArray();
+    }
+
+    [Fact]
+    public void ColoursAddAndModulatePerChannel() {
+        D3DXCOLOR *color = Module.bhq((D3DXCOLOR *)Module.@new(16u), 0.5f, 0.25f, 1f, 1f);
+        D3DXCOLOR *other = Module.bhq((D3DXCOLOR *)Module.@new(16u), 0.5f, 0.5f, 2f, 0f);
+        D3DXCOLOR *product = Module.D3DXColorModulate((D3DXCOLOR *)Module.@new(16u), color, other);
+        Module.bhu(color, other);
+
+        Assert.Equal(new[] { 1f, 0.75f, 3f, 1f }, Values(color, 4));
+        Assert.Equal(new[] { 0.25f, 0.125f, 2f, 0f }, Values(product, 4));
+    }
+
+    [Fact]
+    public void AlignedMatrixHoldsACopy() {
+        _D3DXMATRIXA16 *matrix = (_D3DXMATRIXA16 *)Module.bhr(64u);
+        Module.amq(matrix, (_D3DMATRIX *)Memory.Translation(1, 2, 3));
+
+        Assert.Equal(0, (int)matrix & 15);
+        Assert.Equal(Values(Memory.Translation(1, 2, 3), 16), Values(matrix, 16));
+        Module.bhs(matrix);
+    }
+
+    [Fact]
+    public void Matrix2x2ProductAndEquality() {
+        Alumina.Math.ff *matrix = (Alumina.Math.ff *)Memory.Floats(1, 2, 3, 4);
+        Alumina.Math.ff *other = (Alumina.Math.ff *)Memory.Floats(5, 6, 7, 8);
+        Module.bji(matrix, other);
+
+        Assert.True(Module.bjj(matrix, (Alumina.Math.ff *)Memory.Floats(19, 22, 43, 50)));
+        Assert.False(Module.bjj(matrix, other));
+    }
+
+    [Fact]
+    public void Matrix3x3ProductAndEquality() {
+        Alumina.Math.fg *matrix = (Alumina.Math.fg *)Memory.Floats(1, 2, 3, 4, 5, 6, 7, 8, 9);
+        Alumina.Math.fg *other = (Alumina.Math.fg *)Memory.Floats(9, 8, 7, 6, 5, 4, 3, 2, 1);
+        Module.bjq(matrix, other);
+
+        Assert.True(Module.bjr(matrix, (Alumina.Math.fg *)Memory.Floats(30, 24, 18, 84, 69, 54, 138, 114, 90)));
+        Assert.False(Module.bjr(matrix, other));
+    }
+}
