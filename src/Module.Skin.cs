@@ -19,10 +19,13 @@ internal partial class Module
     }
     public unsafe static void bia(CSkinXFile *skin, D3DXMESHCONTAINER_DERIVED *pMeshContainer) {
         ID3DXSkinInfo *skinInfo = (ID3DXSkinInfo *)*(int *)((nint)pMeshContainer + 28);
-        if (skinInfo != null && *(uint *)((nint)skin + 60) < skinInfo->GetNumBones()) {
-            *(uint *)((nint)skin + 60) = skinInfo->GetNumBones();
-            bhs((void*)*(int *)((nint)skin + 56));
-            *(int *)((nint)skin + 56) = (int)bhr(skinInfo->GetNumBones() * 64u);
+        if (skinInfo != null) {
+            uint numBones = skinInfo->GetNumBones();
+            if (*(uint *)((nint)skin + 60) < numBones) {
+                *(uint *)((nint)skin + 60) = numBones;
+                bhs((void*)*(int *)((nint)skin + 56));
+                *(int *)((nint)skin + 56) = (int)bhr(numBones * 64u);
+            }
         }
     }
     public unsafe static void bvu(CSkinXFile *skin, IDirect3DDevice9 *lpD3DDev, D3DXMESHCONTAINER_DERIVED *pMeshContainer, D3DXFRAME_DERIVED *pFrame) {
