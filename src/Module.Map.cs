@@ -1,16 +1,16 @@
 internal partial class Module
 {
-    public unsafe static Alumina.Map.ax *bhd(Alumina.Map.ax *map) {
+    public unsafe static Alumina.Map.Table *bhd(Alumina.Map.Table *map) {
         *(int *)((nint)map + 4) = 0;
         *(int *)((nint)map + 16) = 0;
         return map;
     }
-    public unsafe static Alumina.Map.bn *bhl(ay *entries, uint count) {
+    public unsafe static Alumina.Map.Entry *bhl(MapEntries *entries, uint count) {
         for (uint i = 0; i < count; i++) {
-            Alumina.Map.bn *entry = (Alumina.Map.bn *)@new(12u);
+            Alumina.Map.Entry *entry = (Alumina.Map.Entry *)@new(12u);
             *(int *)entry = *(int *)entries;
             *(int *)entries = (int)entry;
         }
-        return (Alumina.Map.bn *)*(int *)entries;
+        return (Alumina.Map.Entry *)*(int *)entries;
     }
 }

@@ -11,11 +11,11 @@ internal partial class Module
         int target = *(int *)((nint)hito + 188);
         return (_D3DXMATRIXA16 *)target;
     }
-    public unsafe static void bfw(CArea *area, std.cw *HitoCalu, std.cx *CurryCalu, std.ah *EnemyPosList) {
+    public unsafe static void bfw(CArea *area, std.HitoList *HitoCalu, std.CurryList *CurryCalu, std.PositionList *EnemyPosList) {
         *(int *)((nint)area + 24) = (int)HitoCalu;
         *(int *)((nint)area + 20) = (int)CurryCalu;
-        aqk((std.cx*)((nint)area + 40));
-        aqf((std.cw*)((nint)area + 28));
+        aqk((std.CurryList*)((nint)area + 40));
+        aqf((std.HitoList*)((nint)area + 28));
         *(int *)((nint)area + 56) = 0;
         *(int *)((nint)area + 52) = (int)((nint)aph() + 80);
         *(short *)((nint)area + 4) = 0;
@@ -25,35 +25,35 @@ internal partial class Module
         *(int *)area = 0;
         *(int *)((nint)area + 68) = (int)EnemyPosList;
     }
-    public unsafe static std.da._Node *bgi(std.cw.const_iterator *iterator) {
+    public unsafe static std.HitoList._Node *bgi(std.HitoList.const_iterator *iterator) {
         int node = *(int *)iterator;
-        return (std.da._Node *)node;
+        return (std.HitoList._Node *)node;
     }
-    public unsafe static std.dc._Node *bgj(std.cx.const_iterator *iterator) {
+    public unsafe static std.CurryList._Node *bgj(std.CurryList.const_iterator *iterator) {
         int node = *(int *)iterator;
-        return (std.dc._Node *)node;
+        return (std.CurryList._Node *)node;
     }
-    public unsafe static uint bgk(std.cw *list) {
-        uint maxSize = bgo((std.cz*)((nint)list + 2));
+    public unsafe static uint bgk(std.HitoList *list) {
+        uint maxSize = bgo((std.HitoList.allocator_type*)((nint)list + 2));
         return maxSize;
     }
-    public unsafe static uint bgl(std.cx *list) {
-        uint maxSize = bgp((std.db*)((nint)list + 2));
+    public unsafe static uint bgl(std.CurryList *list) {
+        uint maxSize = bgp((std.CurryList.allocator_type*)((nint)list + 2));
         return maxSize;
     }
-    public static unsafe std.da._Node *bgm(std.da._Node *node, std.da._Node *_Nextarg, std.da._Node *_Prevarg, CHito **_Myvalarg) {
+    public static unsafe std.HitoList._Node *bgm(std.HitoList._Node *node, std.HitoList._Node *_Nextarg, std.HitoList._Node *_Prevarg, CHito **_Myvalarg) {
         *(int *)node = (int)_Nextarg;
         *(int *)((nint)node + 4) = (int)_Prevarg;
         *(int *)((nint)node + 8) = *(int *)_Myvalarg;
         return node;
     }
-    public static unsafe std.dc._Node *bgn(std.dc._Node *node, std.dc._Node *_Nextarg, std.dc._Node *_Prevarg, CCurry **_Myvalarg) {
+    public static unsafe std.CurryList._Node *bgn(std.CurryList._Node *node, std.CurryList._Node *_Nextarg, std.CurryList._Node *_Prevarg, CCurry **_Myvalarg) {
         *(int *)node = (int)_Nextarg;
         *(int *)((nint)node + 4) = (int)_Prevarg;
         *(int *)((nint)node + 8) = *(int *)_Myvalarg;
         return node;
     }
-    public unsafe static uint bgo(std.cz *allocator) {
+    public unsafe static uint bgo(std.HitoList.allocator_type *allocator) {
         uint count = 1073741823u;
         uint result;
         if (0 < count) {
@@ -63,7 +63,7 @@ internal partial class Module
         }
         return result;
     }
-    public unsafe static uint bgp(std.db *allocator) {
+    public unsafe static uint bgp(std.CurryList.allocator_type *allocator) {
         uint count = 1073741823u;
         uint result;
         if (0 < count) {
@@ -74,27 +74,27 @@ internal partial class Module
         return result;
     }
     public static unsafe CStaticMeshManager *bgz(CStaticMeshManager *manager) {
-        bhd((Alumina.Map.ax*)manager);
+        bhd((Alumina.Map.Table*)manager);
         return manager;
     }
     public unsafe static bool bhc(CStaticMeshManager *manager, sbyte *FileName) {
         bool result = true;
         return result;
     }
-    public unsafe static ay *bhe(Alumina.Map.ax *map) {
+    public unsafe static MapEntries *bhe(Alumina.Map.Table *map) {
         nint entries = (nint)map + 4;
-        return (ay*)entries;
+        return (MapEntries*)entries;
     }
-    public unsafe static uint bhf(Alumina.Map.ax *map) {
+    public unsafe static uint bhf(Alumina.Map.Table *map) {
         int count = *(int *)((nint)map + 16);
         return (uint)count;
     }
-    public unsafe static void bhi(Alumina.Map.ax *map, sbyte *key, CXFile *p_GenericType) {
-        Alumina.Map.bn *entry = bhl((ay*)((nint)map + 4), 1u);
+    public unsafe static void bhi(Alumina.Map.Table *map, sbyte *key, CXFile *p_GenericType) {
+        Alumina.Map.Entry *entry = bhl((MapEntries*)((nint)map + 4), 1u);
         bhk(entry, key, p_GenericType);
         *(int *)((nint)map + 16) = *(int *)((nint)map + 16) + 1;
     }
-    public unsafe static void bhk(Alumina.Map.bn *entry, sbyte *key, CXFile *_GenericType) {
+    public unsafe static void bhk(Alumina.Map.Entry *entry, sbyte *key, CXFile *_GenericType) {
         *(int *)((nint)entry + 4) = (int)key;
         *(int *)((nint)entry + 8) = (int)_GenericType;
     }
@@ -335,52 +335,52 @@ internal partial class Module
             }
         }
     }
-    public static unsafe Alumina.Math.ff *bix(Alumina.Math.ff *matrix) {
+    public static unsafe Alumina.Math.Matrix2x2 *bix(Alumina.Math.Matrix2x2 *matrix) {
         return matrix;
     }
-    public static unsafe Alumina.Math.fg *biy(Alumina.Math.fg *matrix) {
+    public static unsafe Alumina.Math.Matrix3x3 *biy(Alumina.Math.Matrix3x3 *matrix) {
         return matrix;
     }
-    public static unsafe Alumina.Math.ff *bix(Alumina.Math.ff *matrix, float *_11_, float *_12_, float *_21_, float *_22_) {
+    public static unsafe Alumina.Math.Matrix2x2 *bix(Alumina.Math.Matrix2x2 *matrix, float *_11_, float *_12_, float *_21_, float *_22_) {
         *(float *)matrix = *_11_;
         *(float *)((nint)matrix + 4) = *_12_;
         *(float *)((nint)matrix + 8) = *_21_;
         *(float *)((nint)matrix + 12) = *_22_;
         return matrix;
     }
-    public unsafe static Alumina.Math.ff *bjf(Alumina.Math.ff *matrix, Alumina.Math.ff *Mat) {
+    public unsafe static Alumina.Math.Matrix2x2 *bjf(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         *(float *)matrix = *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)Mat + 8);
         *(float *)((nint)matrix + 12) = *(float *)((nint)Mat + 12);
-        Alumina.Math.ff *result = matrix;
+        Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.ff *bjg(Alumina.Math.ff *matrix, Alumina.Math.ff *Mat) {
+    public unsafe static Alumina.Math.Matrix2x2 *bjg(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         *(float *)matrix = *(float *)matrix + *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) + *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) + *(float *)((nint)Mat + 8);
         *(float *)((nint)matrix + 12) = *(float *)((nint)matrix + 12) + *(float *)((nint)Mat + 12);
-        Alumina.Math.ff *result = matrix;
+        Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.ff *bjh(Alumina.Math.ff *matrix, Alumina.Math.ff *Mat) {
+    public unsafe static Alumina.Math.Matrix2x2 *bjh(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         *(float *)matrix = *(float *)matrix - *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) - *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) - *(float *)((nint)Mat + 8);
         *(float *)((nint)matrix + 12) = *(float *)((nint)matrix + 12) - *(float *)((nint)Mat + 12);
-        Alumina.Math.ff *result = matrix;
+        Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.ff *bji(Alumina.Math.ff *matrix, float *k) {
+    public unsafe static Alumina.Math.Matrix2x2 *bji(Alumina.Math.Matrix2x2 *matrix, float *k) {
         *(float *)matrix = *(float *)matrix * *k;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) * *k;
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) * *k;
         *(float *)((nint)matrix + 12) = *(float *)((nint)matrix + 12) * *k;
-        Alumina.Math.ff *result = matrix;
+        Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.ff *bji(Alumina.Math.ff *matrix, Alumina.Math.ff *Mat) {
+    public unsafe static Alumina.Math.Matrix2x2 *bji(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         float m11 = *(float *)matrix;
         float m12 = *(float *)((nint)matrix + 4);
         float m21 = *(float *)((nint)matrix + 8);
@@ -389,10 +389,10 @@ internal partial class Module
         *(float *)((nint)matrix + 4) = m11 * *(float *)((nint)Mat + 4) + m12 * *(float *)((nint)Mat + 12);
         *(float *)((nint)matrix + 8) = m21 * *(float *)Mat + m22 * *(float *)((nint)Mat + 8);
         *(float *)((nint)matrix + 12) = m21 * *(float *)((nint)Mat + 4) + m22 * *(float *)((nint)Mat + 12);
-        Alumina.Math.ff *result = matrix;
+        Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static bool bjj(Alumina.Math.ff *matrix, Alumina.Math.ff *mat) {
+    public unsafe static bool bjj(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *mat) {
         uint equal;
         if (*(float *)matrix == *(float *)mat && *(float *)((nint)matrix + 4) == *(float *)((nint)mat + 4) && *(float *)((nint)matrix + 8) == *(float *)((nint)mat + 8) && *(float *)((nint)matrix + 12) == *(float *)((nint)mat + 12)) {
             equal = 1;
@@ -402,7 +402,7 @@ internal partial class Module
         byte result = (byte)equal;
         return result != 0;
     }
-    public static unsafe Alumina.Math.fg *biy(Alumina.Math.fg *matrix, float *_11_, float *_12_, float *_13_, float *_21_, float *_22_, float *_23_, float *_31_, float *_32_, float *_33_) {
+    public static unsafe Alumina.Math.Matrix3x3 *biy(Alumina.Math.Matrix3x3 *matrix, float *_11_, float *_12_, float *_13_, float *_21_, float *_22_, float *_23_, float *_31_, float *_32_, float *_33_) {
         *(float *)matrix = *_11_;
         *(float *)((nint)matrix + 4) = *_12_;
         *(float *)((nint)matrix + 8) = *_13_;
@@ -414,7 +414,7 @@ internal partial class Module
         *(float *)((nint)matrix + 32) = *_33_;
         return matrix;
     }
-    public unsafe static Alumina.Math.fg *bjn(Alumina.Math.fg *matrix, Alumina.Math.fg *Mat) {
+    public unsafe static Alumina.Math.Matrix3x3 *bjn(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         *(float *)matrix = *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)Mat + 8);
@@ -424,10 +424,10 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = *(float *)((nint)Mat + 24);
         *(float *)((nint)matrix + 28) = *(float *)((nint)Mat + 28);
         *(float *)((nint)matrix + 32) = *(float *)((nint)Mat + 32);
-        Alumina.Math.fg *result = matrix;
+        Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.fg *bjo(Alumina.Math.fg *matrix, Alumina.Math.fg *Mat) {
+    public unsafe static Alumina.Math.Matrix3x3 *bjo(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         *(float *)matrix = *(float *)matrix + *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) + *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) + *(float *)((nint)Mat + 8);
@@ -437,10 +437,10 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = *(float *)((nint)matrix + 24) + *(float *)((nint)Mat + 24);
         *(float *)((nint)matrix + 28) = *(float *)((nint)matrix + 28) + *(float *)((nint)Mat + 28);
         *(float *)((nint)matrix + 32) = *(float *)((nint)matrix + 32) + *(float *)((nint)Mat + 32);
-        Alumina.Math.fg *result = matrix;
+        Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.fg *bjp(Alumina.Math.fg *matrix, Alumina.Math.fg *Mat) {
+    public unsafe static Alumina.Math.Matrix3x3 *bjp(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         *(float *)matrix = *(float *)matrix - *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) - *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) - *(float *)((nint)Mat + 8);
@@ -450,10 +450,10 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = *(float *)((nint)matrix + 24) - *(float *)((nint)Mat + 24);
         *(float *)((nint)matrix + 28) = *(float *)((nint)matrix + 28) - *(float *)((nint)Mat + 28);
         *(float *)((nint)matrix + 32) = *(float *)((nint)matrix + 32) - *(float *)((nint)Mat + 32);
-        Alumina.Math.fg *result = matrix;
+        Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.fg *bjq(Alumina.Math.fg *matrix, float *k) {
+    public unsafe static Alumina.Math.Matrix3x3 *bjq(Alumina.Math.Matrix3x3 *matrix, float *k) {
         *(float *)matrix = *(float *)matrix * *k;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) * *k;
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) * *k;
@@ -463,10 +463,10 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = *(float *)((nint)matrix + 24) * *k;
         *(float *)((nint)matrix + 28) = *(float *)((nint)matrix + 28) * *k;
         *(float *)((nint)matrix + 32) = *(float *)((nint)matrix + 32) * *k;
-        Alumina.Math.fg *result = matrix;
+        Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.fg *bjq(Alumina.Math.fg *matrix, Alumina.Math.fg *Mat) {
+    public unsafe static Alumina.Math.Matrix3x3 *bjq(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         float m11 = *(float *)matrix;
         float m12 = *(float *)((nint)matrix + 4);
         float m13 = *(float *)((nint)matrix + 8);
@@ -485,10 +485,10 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = m31 * *(float *)Mat + m32 * *(float *)((nint)Mat + 12) + m33 * *(float *)((nint)Mat + 24);
         *(float *)((nint)matrix + 28) = m31 * *(float *)((nint)Mat + 4) + m32 * *(float *)((nint)Mat + 16) + m33 * *(float *)((nint)Mat + 28);
         *(float *)((nint)matrix + 32) = m31 * *(float *)((nint)Mat + 8) + m32 * *(float *)((nint)Mat + 20) + m33 * *(float *)((nint)Mat + 32);
-        Alumina.Math.fg *result = matrix;
+        Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static bool bjr(Alumina.Math.fg *matrix, Alumina.Math.fg *Mat) {
+    public unsafe static bool bjr(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         uint equal;
         if (*(float *)matrix == *(float *)Mat && *(float *)((nint)matrix + 4) == *(float *)((nint)Mat + 4) && *(float *)((nint)matrix + 8) == *(float *)((nint)Mat + 8) && *(float *)((nint)matrix + 12) == *(float *)((nint)Mat + 12) && *(float *)((nint)matrix + 16) == *(float *)((nint)Mat + 16) && *(float *)((nint)matrix + 20) == *(float *)((nint)Mat + 20) && *(float *)((nint)matrix + 24) == *(float *)((nint)Mat + 24) && *(float *)((nint)matrix + 28) == *(float *)((nint)Mat + 28) && *(float *)((nint)matrix + 32) == *(float *)((nint)Mat + 32)) {
             equal = 1;
@@ -498,7 +498,7 @@ internal partial class Module
         byte result = (byte)equal;
         return result != 0;
     }
-    public static unsafe Alumina.Math.fe *bjv(Alumina.Math.fe *matrix, float *_11_, float *_12_, float *_13_, float *_14_, float *_21_, float *_22_, float *_23_, float *_24_, float *_31_, float *_32_, float *_33_, float *_34_, float *_41_, float *_42_, float *_43_, float *_44_) {
+    public static unsafe Alumina.Math.Matrix4x4 *bjv(Alumina.Math.Matrix4x4 *matrix, float *_11_, float *_12_, float *_13_, float *_14_, float *_21_, float *_22_, float *_23_, float *_24_, float *_31_, float *_32_, float *_33_, float *_34_, float *_41_, float *_42_, float *_43_, float *_44_) {
         *(float *)matrix = *_11_;
         *(float *)((nint)matrix + 4) = *_12_;
         *(float *)((nint)matrix + 8) = *_13_;
@@ -517,7 +517,7 @@ internal partial class Module
         *(float *)((nint)matrix + 60) = *_44_;
         return matrix;
     }
-    public unsafe static Alumina.Math.fe *bjw(Alumina.Math.fe *matrix, Alumina.Math.fe *Mat) {
+    public unsafe static Alumina.Math.Matrix4x4 *bjw(Alumina.Math.Matrix4x4 *matrix, Alumina.Math.Matrix4x4 *Mat) {
         *(float *)matrix = *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)Mat + 8);
@@ -534,7 +534,7 @@ internal partial class Module
         *(float *)((nint)matrix + 52) = *(float *)((nint)Mat + 52);
         *(float *)((nint)matrix + 56) = *(float *)((nint)Mat + 56);
         *(float *)((nint)matrix + 60) = *(float *)((nint)Mat + 60);
-        Alumina.Math.fe *result = matrix;
+        Alumina.Math.Matrix4x4 *result = matrix;
         return result;
     }
 }

@@ -24,24 +24,24 @@ internal struct D3DXFRAME_DERIVED { }
 internal struct D3DXMESHCONTAINER_DERIVED { }
 // The map's entries, the first at +0.
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct ay { }
+internal struct MapEntries { }
 
 namespace Alumina.Map
 {
     // Entries at +4, count at +16.
     [StructLayout(LayoutKind.Sequential, Size = 20)]
-    internal struct ax { }
+    internal struct Table { }
     // Next entry 0, key 4, value 8.
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct bn { }
+    internal struct Entry { }
 }
 
 namespace Alumina.Math
 {
     [StructLayout(LayoutKind.Sequential, Size = 16)]
-    internal struct ff { }
+    internal struct Matrix2x2 { }
     [StructLayout(LayoutKind.Sequential, Size = 36)]
-    internal struct fg { }
+    internal struct Matrix3x3 { }
     [StructLayout(LayoutKind.Sequential, Size = 64)]
-    internal struct fe { }
+    internal struct Matrix4x4 { }
 }

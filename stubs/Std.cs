@@ -1,40 +1,34 @@
-// Stand-in for the C++ library's list<CHito*> (std.cw) and list<CCurry*> (std.cx): 12 bytes, head node at +4,
-// size at +8; their iterators (4 bytes: the node), nodes (12: next, prev, value), allocators and the area's
-// EnemyPosList (std.ah), which the module only keeps.
+// Stand-in for the C++ library's list<CHito*> (std.HitoList) and list<CCurry*> (std.CurryList): 12 bytes,
+// head node at +4, size at +8; their iterators (4 bytes: the node), nodes (12: next, prev, value), allocators
+// and the area's EnemyPosList (std.PositionList), which the module only keeps.
 using System.Runtime.InteropServices;
 
 namespace std
 {
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct cw
+    internal struct HitoList
     {
         [StructLayout(LayoutKind.Sequential, Size = 4)]
         internal struct const_iterator { }
+        [StructLayout(LayoutKind.Sequential, Size = 12)]
+        internal struct _Node { }
+        internal struct allocator_type { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct cx
+    internal struct CurryList
     {
         [StructLayout(LayoutKind.Sequential, Size = 4)]
         internal struct const_iterator { }
-    }
-    internal struct da
-    {
         [StructLayout(LayoutKind.Sequential, Size = 12)]
         internal struct _Node { }
+        internal struct allocator_type { }
     }
-    internal struct dc
-    {
-        [StructLayout(LayoutKind.Sequential, Size = 12)]
-        internal struct _Node { }
-    }
-    internal struct cz { }
-    internal struct db { }
-    internal struct ah { }
+    internal struct PositionList { }
 }
 
 internal partial class Module
 {
-    public unsafe static std.cw *aqf(std.cw *list) {
+    public unsafe static std.HitoList *aqf(std.HitoList *list) {
         byte *head = (byte *)@new(12u);
         *(int *)head = (int)head;
         *(int *)((nint)head + 4) = (int)head;
@@ -42,8 +36,8 @@ internal partial class Module
         *(int *)((nint)list + 8) = 0;
         return list;
     }
-    public unsafe static std.cx *aqk(std.cx *list) {
-        aqf((std.cw*)list);
+    public unsafe static std.CurryList *aqk(std.CurryList *list) {
+        aqf((std.HitoList*)list);
         return list;
     }
 }

@@ -5,9 +5,9 @@ public unsafe class AreaAndMapTests
     [Fact]
     public void AreaSetupKeepsItsListsAndLeavesItsOwnListsEmpty() {
         CArea *area = (CArea *)Module.@new((uint)sizeof(CArea));
-        std.cw *hitoCalu = (std.cw *)Module.@new(12u);
-        std.cx *curryCalu = (std.cx *)Module.@new(12u);
-        std.ah *enemyPosList = (std.ah *)Module.@new(12u);
+        std.HitoList *hitoCalu = (std.HitoList *)Module.@new(12u);
+        std.CurryList *curryCalu = (std.CurryList *)Module.@new(12u);
+        std.PositionList *enemyPosList = (std.PositionList *)Module.@new(12u);
         Module.bfw(area, hitoCalu, curryCalu, enemyPosList);
 
         Assert.Equal((int)hitoCalu, *(int *)((nint)area + 24));
@@ -25,7 +25,7 @@ public unsafe class AreaAndMapTests
     [Fact]
     public void MeshRegistryReachesEveryAddedEntry() {
         CStaticMeshManager *manager = Module.bgz((CStaticMeshManager *)Module.@new((uint)sizeof(CStaticMeshManager)));
-        Alumina.Map.ax *map = (Alumina.Map.ax *)manager;
+        Alumina.Map.Table *map = (Alumina.Map.Table *)manager;
         sbyte *body = Memory.Text("body.x"), head = Memory.Text("head.x");
         CXFile *bodyFile = (CXFile *)Module.@new(4u), headFile = (CXFile *)Module.@new(4u);
         Module.bhi(map, body, bodyFile);

@@ -29,21 +29,21 @@ public unsafe class MathTests
 
     [Fact]
     public void Matrix2x2ProductAndEquality() {
-        Alumina.Math.ff *matrix = (Alumina.Math.ff *)Memory.Floats(1, 2, 3, 4);
-        Alumina.Math.ff *other = (Alumina.Math.ff *)Memory.Floats(5, 6, 7, 8);
+        Alumina.Math.Matrix2x2 *matrix = (Alumina.Math.Matrix2x2 *)Memory.Floats(1, 2, 3, 4);
+        Alumina.Math.Matrix2x2 *other = (Alumina.Math.Matrix2x2 *)Memory.Floats(5, 6, 7, 8);
         Module.bji(matrix, other);
 
-        Assert.True(Module.bjj(matrix, (Alumina.Math.ff *)Memory.Floats(19, 22, 43, 50)));
+        Assert.True(Module.bjj(matrix, (Alumina.Math.Matrix2x2 *)Memory.Floats(19, 22, 43, 50)));
         Assert.False(Module.bjj(matrix, other));
     }
 
     [Fact]
     public void Matrix3x3ProductAndEquality() {
-        Alumina.Math.fg *matrix = (Alumina.Math.fg *)Memory.Floats(1, 2, 3, 4, 5, 6, 7, 8, 9);
-        Alumina.Math.fg *other = (Alumina.Math.fg *)Memory.Floats(9, 8, 7, 6, 5, 4, 3, 2, 1);
+        Alumina.Math.Matrix3x3 *matrix = (Alumina.Math.Matrix3x3 *)Memory.Floats(1, 2, 3, 4, 5, 6, 7, 8, 9);
+        Alumina.Math.Matrix3x3 *other = (Alumina.Math.Matrix3x3 *)Memory.Floats(9, 8, 7, 6, 5, 4, 3, 2, 1);
         Module.bjq(matrix, other);
 
-        Assert.True(Module.bjr(matrix, (Alumina.Math.fg *)Memory.Floats(30, 24, 18, 84, 69, 54, 138, 114, 90)));
+        Assert.True(Module.bjr(matrix, (Alumina.Math.Matrix3x3 *)Memory.Floats(30, 24, 18, 84, 69, 54, 138, 114, 90)));
         Assert.False(Module.bjr(matrix, other));
     }
 }
