@@ -4,20 +4,20 @@ internal partial class Module
         int value = *(int *)((nint)hito + 184);
         return (uint)value;
     }
-    public unsafe static void bfs(CHito *hito, _D3DXMATRIXA16 *Target) {
+    public unsafe static void SetTarget(CHito *hito, _D3DXMATRIXA16 *Target) {
         *(int *)((nint)hito + 188) = (int)Target;
     }
-    public unsafe static _D3DXMATRIXA16 *bft(CHito *hito) {
+    public unsafe static _D3DXMATRIXA16 *GetTarget(CHito *hito) {
         int target = *(int *)((nint)hito + 188);
         return (_D3DXMATRIXA16 *)target;
     }
-    public unsafe static void bfw(CArea *area, std.HitoList *HitoCalu, std.CurryList *CurryCalu, std.PositionList *EnemyPosList) {
+    public unsafe static void InitArea(CArea *area, std.HitoList *HitoCalu, std.CurryList *CurryCalu, std.PositionList *EnemyPosList) {
         *(int *)((nint)area + 24) = (int)HitoCalu;
         *(int *)((nint)area + 20) = (int)CurryCalu;
-        aqk((std.CurryList*)((nint)area + 40));
-        aqf((std.HitoList*)((nint)area + 28));
+        InitList((std.CurryList*)((nint)area + 40));
+        InitList((std.HitoList*)((nint)area + 28));
         *(int *)((nint)area + 56) = 0;
-        *(int *)((nint)area + 52) = (int)((nint)aph() + 80);
+        *(int *)((nint)area + 52) = (int)((nint)GetInstance() + 80);
         *(short *)((nint)area + 4) = 0;
         *(float *)((nint)area + 16) = 0;
         *(float *)((nint)area + 12) = 0;
@@ -25,35 +25,35 @@ internal partial class Module
         *(int *)area = 0;
         *(int *)((nint)area + 68) = (int)EnemyPosList;
     }
-    public unsafe static std.HitoList._Node *bgi(std.HitoList.const_iterator *iterator) {
+    public unsafe static std.HitoList._Node *GetNode(std.HitoList.const_iterator *iterator) {
         int node = *(int *)iterator;
         return (std.HitoList._Node *)node;
     }
-    public unsafe static std.CurryList._Node *bgj(std.CurryList.const_iterator *iterator) {
+    public unsafe static std.CurryList._Node *GetNode(std.CurryList.const_iterator *iterator) {
         int node = *(int *)iterator;
         return (std.CurryList._Node *)node;
     }
-    public unsafe static uint bgk(std.HitoList *list) {
-        uint maxSize = bgo((std.HitoList.allocator_type*)((nint)list + 2));
+    public unsafe static uint MaxSize(std.HitoList *list) {
+        uint maxSize = MaxSize((std.HitoList.allocator_type*)((nint)list + 2));
         return maxSize;
     }
-    public unsafe static uint bgl(std.CurryList *list) {
-        uint maxSize = bgp((std.CurryList.allocator_type*)((nint)list + 2));
+    public unsafe static uint MaxSize(std.CurryList *list) {
+        uint maxSize = MaxSize((std.CurryList.allocator_type*)((nint)list + 2));
         return maxSize;
     }
-    public static unsafe std.HitoList._Node *bgm(std.HitoList._Node *node, std.HitoList._Node *_Nextarg, std.HitoList._Node *_Prevarg, CHito **_Myvalarg) {
+    public static unsafe std.HitoList._Node *InitNode(std.HitoList._Node *node, std.HitoList._Node *_Nextarg, std.HitoList._Node *_Prevarg, CHito **_Myvalarg) {
         *(int *)node = (int)_Nextarg;
         *(int *)((nint)node + 4) = (int)_Prevarg;
         *(int *)((nint)node + 8) = *(int *)_Myvalarg;
         return node;
     }
-    public static unsafe std.CurryList._Node *bgn(std.CurryList._Node *node, std.CurryList._Node *_Nextarg, std.CurryList._Node *_Prevarg, CCurry **_Myvalarg) {
+    public static unsafe std.CurryList._Node *InitNode(std.CurryList._Node *node, std.CurryList._Node *_Nextarg, std.CurryList._Node *_Prevarg, CCurry **_Myvalarg) {
         *(int *)node = (int)_Nextarg;
         *(int *)((nint)node + 4) = (int)_Prevarg;
         *(int *)((nint)node + 8) = *(int *)_Myvalarg;
         return node;
     }
-    public unsafe static uint bgo(std.HitoList.allocator_type *allocator) {
+    public unsafe static uint MaxSize(std.HitoList.allocator_type *allocator) {
         uint count = 1073741823u;
         uint result;
         if (0 < count) {
@@ -63,7 +63,7 @@ internal partial class Module
         }
         return result;
     }
-    public unsafe static uint bgp(std.CurryList.allocator_type *allocator) {
+    public unsafe static uint MaxSize(std.CurryList.allocator_type *allocator) {
         uint count = 1073741823u;
         uint result;
         if (0 < count) {

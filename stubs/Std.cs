@@ -28,7 +28,7 @@ namespace std
 
 internal partial class Module
 {
-    public unsafe static std.HitoList *aqf(std.HitoList *list) {
+    public unsafe static std.HitoList *InitList(std.HitoList *list) {
         byte *head = (byte *)@new(12u);
         *(int *)head = (int)head;
         *(int *)((nint)head + 4) = (int)head;
@@ -36,8 +36,8 @@ internal partial class Module
         *(int *)((nint)list + 8) = 0;
         return list;
     }
-    public unsafe static std.CurryList *aqk(std.CurryList *list) {
-        aqf((std.HitoList*)list);
+    public unsafe static std.CurryList *InitList(std.CurryList *list) {
+        InitList((std.HitoList*)list);
         return list;
     }
 }

@@ -8,12 +8,12 @@ public unsafe class AreaAndMapTests
         std.HitoList *hitoCalu = (std.HitoList *)Module.@new(12u);
         std.CurryList *curryCalu = (std.CurryList *)Module.@new(12u);
         std.PositionList *enemyPosList = (std.PositionList *)Module.@new(12u);
-        Module.bfw(area, hitoCalu, curryCalu, enemyPosList);
+        Module.InitArea(area, hitoCalu, curryCalu, enemyPosList);
 
         Assert.Equal((int)hitoCalu, *(int *)((nint)area + 24));
         Assert.Equal((int)curryCalu, *(int *)((nint)area + 20));
         Assert.Equal((int)enemyPosList, *(int *)((nint)area + 68));
-        Assert.Equal((int)((nint)Module.aph() + 80), *(int *)((nint)area + 52));
+        Assert.Equal((int)((nint)Module.GetInstance() + 80), *(int *)((nint)area + 52));
         foreach (int list in new[] { 28, 40 }) {
             int head = *(int *)((nint)area + list + 4);
             Assert.Equal(head, *(int *)head);
