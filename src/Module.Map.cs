@@ -1,11 +1,11 @@
 internal partial class Module
 {
-    public unsafe static Alumina.Map.Table *bhd(Alumina.Map.Table *map) {
+    public unsafe static Alumina.Map.Table *InitTable(Alumina.Map.Table *map) {
         *(int *)((nint)map + 4) = 0;
         *(int *)((nint)map + 16) = 0;
         return map;
     }
-    public unsafe static Alumina.Map.Entry *bhl(MapEntries *entries, uint count) {
+    public unsafe static Alumina.Map.Entry *AddEntries(MapEntries *entries, uint count) {
         for (uint i = 0; i < count; i++) {
             Alumina.Map.Entry *entry = (Alumina.Map.Entry *)@new(12u);
             *(int *)entry = *(int *)entries;

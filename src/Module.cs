@@ -73,28 +73,28 @@ internal partial class Module
         }
         return result;
     }
-    public static unsafe CStaticMeshManager *bgz(CStaticMeshManager *manager) {
-        bhd((Alumina.Map.Table*)manager);
+    public static unsafe CStaticMeshManager *InitStaticMeshManager(CStaticMeshManager *manager) {
+        InitTable((Alumina.Map.Table*)manager);
         return manager;
     }
-    public unsafe static bool bhc(CStaticMeshManager *manager, sbyte *FileName) {
+    public unsafe static bool Load(CStaticMeshManager *manager, sbyte *FileName) {
         bool result = true;
         return result;
     }
-    public unsafe static MapEntries *bhe(Alumina.Map.Table *map) {
+    public unsafe static MapEntries *GetEntries(Alumina.Map.Table *map) {
         nint entries = (nint)map + 4;
         return (MapEntries*)entries;
     }
-    public unsafe static uint bhf(Alumina.Map.Table *map) {
+    public unsafe static uint GetCount(Alumina.Map.Table *map) {
         int count = *(int *)((nint)map + 16);
         return (uint)count;
     }
-    public unsafe static void bhi(Alumina.Map.Table *map, sbyte *key, CXFile *p_GenericType) {
-        Alumina.Map.Entry *entry = bhl((MapEntries*)((nint)map + 4), 1u);
-        bhk(entry, key, p_GenericType);
+    public unsafe static void Add(Alumina.Map.Table *map, sbyte *key, CXFile *p_GenericType) {
+        Alumina.Map.Entry *entry = AddEntries((MapEntries*)((nint)map + 4), 1u);
+        InitEntry(entry, key, p_GenericType);
         *(int *)((nint)map + 16) = *(int *)((nint)map + 16) + 1;
     }
-    public unsafe static void bhk(Alumina.Map.Entry *entry, sbyte *key, CXFile *_GenericType) {
+    public unsafe static void InitEntry(Alumina.Map.Entry *entry, sbyte *key, CXFile *_GenericType) {
         *(int *)((nint)entry + 4) = (int)key;
         *(int *)((nint)entry + 8) = (int)_GenericType;
     }

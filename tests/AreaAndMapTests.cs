@@ -24,16 +24,16 @@ public unsafe class AreaAndMapTests
 
     [Fact]
     public void MeshRegistryReachesEveryAddedEntry() {
-        CStaticMeshManager *manager = Module.bgz((CStaticMeshManager *)Module.@new((uint)sizeof(CStaticMeshManager)));
+        CStaticMeshManager *manager = Module.InitStaticMeshManager((CStaticMeshManager *)Module.@new((uint)sizeof(CStaticMeshManager)));
         Alumina.Map.Table *map = (Alumina.Map.Table *)manager;
         sbyte *body = Memory.Text("body.x"), head = Memory.Text("head.x");
         CXFile *bodyFile = (CXFile *)Module.@new(4u), headFile = (CXFile *)Module.@new(4u);
-        Module.bhi(map, body, bodyFile);
-        Module.bhi(map, head, headFile);
+        Module.Add(map, body, bodyFile);
+        Module.Add(map, head, headFile);
 
-        Assert.Equal(2u, Module.bhf(map));
+        Assert.Equal(2u, Module.GetCount(map));
         var entries = new System.Collections.Generic.List<(int, int)>();
-        for (int entry = *(int *)Module.bhe(map); entry != 0; entry = *(int *)entry) {
+        for (int entry = *(int *)Module.GetEntries(map); entry != 0; entry = *(int *)entry) {
             entries.Add((*(int *)(entry + 4), *(int *)(entry + 8)));
         }
         Assert.Equal(new[] { ((int)head, (int)headFile), ((int)body, (int)bodyFile) }, entries);
