@@ -20,7 +20,7 @@ internal static unsafe class Memory
     }
     public static D3DXFRAME_DERIVED *Frame(string name, float x, float y, float z) {
         D3DXFRAME_DERIVED *frame = Module.bhy((D3DXFRAME_DERIVED *)Module.@new((uint)sizeof(D3DXFRAME_DERIVED)));
-        Module.amp((D3DXMATRIX *)((nint)frame + 4), (_D3DMATRIX *)Translation(x, y, z));
+        Module.InitMatrix((D3DXMATRIX *)((nint)frame + 4), (_D3DMATRIX *)Translation(x, y, z));
         Module.AllocateName(Text(name), (sbyte **)frame);
         return frame;
     }

@@ -23,8 +23,8 @@ internal partial class Module
             uint numBones = skinInfo->GetNumBones();
             if (*(uint *)((nint)skin + 60) < numBones) {
                 *(uint *)((nint)skin + 60) = numBones;
-                bhs((void*)*(int *)((nint)skin + 56));
-                *(int *)((nint)skin + 56) = (int)bhr(numBones * 64u);
+                FreeAligned((void*)*(int *)((nint)skin + 56));
+                *(int *)((nint)skin + 56) = (int)AllocateAligned(numBones * 64u);
             }
         }
     }
@@ -58,7 +58,7 @@ internal partial class Module
             destroyFrame((_D3DXFRAME*)*(int *)((nint)skin + 44));
             *(int *)((nint)skin + 44) = 0;
         }
-        bhs((void*)*(int *)((nint)skin + 56));
+        FreeAligned((void*)*(int *)((nint)skin + 56));
         *(int *)((nint)skin + 56) = 0;
         *(int *)((nint)skin + 60) = 0;
     }

@@ -104,18 +104,18 @@ internal partial class Module
     public unsafe static void bho(CBoneObject *boneObject, sbyte *BoneName, D3DXMATRIX **ppBoneMatrix) {
         bir((CSkinXFile *)*(int *)((nint)boneObject + 160), BoneName, ppBoneMatrix);
     }
-    public static unsafe D3DXCOLOR *bhq(D3DXCOLOR *color) {
+    public static unsafe D3DXCOLOR *InitColor(D3DXCOLOR *color) {
         return color;
     }
-    public static unsafe D3DXMATRIX *amp(D3DXMATRIX *matrix, _D3DMATRIX *source) {
+    public static unsafe D3DXMATRIX *InitMatrix(D3DXMATRIX *matrix, _D3DMATRIX *source) {
         memcpy((void*)matrix, (void*)source, 64u);
         return matrix;
     }
-    public static unsafe _D3DXMATRIXA16 *amq(_D3DXMATRIXA16 *matrix, _D3DMATRIX *source) {
-        amp((D3DXMATRIX*)matrix, source);
+    public static unsafe _D3DXMATRIXA16 *InitAlignedMatrix(_D3DXMATRIXA16 *matrix, _D3DMATRIX *source) {
+        InitMatrix((D3DXMATRIX*)matrix, source);
         return matrix;
     }
-    public unsafe static void *bhr(uint size) {
+    public unsafe static void *AllocateAligned(uint size) {
         byte *memory = (byte *)@new(size + 16u);
         if (memory != null) {
             byte offset = (byte)(int)(16 - ((nint)memory & 15));
@@ -125,33 +125,33 @@ internal partial class Module
         byte *aligned = memory;
         return (void*)aligned;
     }
-    public unsafe static void bhs(void *memory) {
+    public unsafe static void FreeAligned(void *memory) {
         if (memory != null) {
             byte *block = (byte *)memory;
             block = (byte *)((nint)block - *(byte *)((nint)block + -1));
             delete((void*)block);
         }
     }
-    public unsafe static _D3DXMATRIXA16 *bht(_D3DXMATRIXA16 *matrix, D3DXMATRIX *source) {
+    public unsafe static _D3DXMATRIXA16 *Assign(_D3DXMATRIXA16 *matrix, D3DXMATRIX *source) {
         memcpy((void*)matrix, (void*)source, 64u);
         _D3DXMATRIXA16 *result = (_D3DXMATRIXA16*)matrix;
         return result;
     }
-    public static unsafe D3DXCOLOR *bhq(D3DXCOLOR *color, _D3DCOLORVALUE *source) {
+    public static unsafe D3DXCOLOR *InitColor(D3DXCOLOR *color, _D3DCOLORVALUE *source) {
         *(float *)color = *(float *)source;
         *(float *)((nint)color + 4) = *(float *)((nint)source + 4);
         *(float *)((nint)color + 8) = *(float *)((nint)source + 8);
         *(float *)((nint)color + 12) = *(float *)((nint)source + 12);
         return color;
     }
-    public static unsafe D3DXCOLOR *bhq(D3DXCOLOR *color, float r, float g, float b, float a) {
+    public static unsafe D3DXCOLOR *InitColor(D3DXCOLOR *color, float r, float g, float b, float a) {
         *(float *)color = r;
         *(float *)((nint)color + 4) = g;
         *(float *)((nint)color + 8) = b;
         *(float *)((nint)color + 12) = a;
         return color;
     }
-    public unsafe static D3DXCOLOR *bhu(D3DXCOLOR *color, D3DXCOLOR *other) {
+    public unsafe static D3DXCOLOR *Add(D3DXCOLOR *color, D3DXCOLOR *other) {
         *(float *)color = *(float *)color + *(float *)other;
         *(float *)((nint)color + 4) = *(float *)((nint)color + 4) + *(float *)((nint)other + 4);
         *(float *)((nint)color + 8) = *(float *)((nint)color + 8) + *(float *)((nint)other + 8);
@@ -186,11 +186,11 @@ internal partial class Module
     }
     public static unsafe D3DXFRAME_DERIVED *bhy(D3DXFRAME_DERIVED *frame) {
         bhz((_D3DXFRAME*)frame);
-        amq((_D3DXMATRIXA16*)((nint)frame + 80));
+        InitAlignedMatrix((_D3DXMATRIXA16*)((nint)frame + 80));
         return frame;
     }
     public static unsafe _D3DXFRAME *bhz(_D3DXFRAME *frame) {
-        amp((D3DXMATRIX*)((nint)frame + 4));
+        InitMatrix((D3DXMATRIX*)((nint)frame + 4));
         return frame;
     }
     public unsafe static int bic(CAllocateHierarchy *hierarchy, _D3DXFRAME *pFrameToFree) {
@@ -205,9 +205,9 @@ internal partial class Module
         return result;
     }
     public static unsafe CSkinXFile *bie(CSkinXFile *skin) {
-        aex((D3DXVECTOR3*)((nint)skin + 4));
-        aex((D3DXVECTOR3*)((nint)skin + 16));
-        aex((D3DXVECTOR3*)((nint)skin + 28));
+        InitVector((D3DXVECTOR3*)((nint)skin + 4));
+        InitVector((D3DXVECTOR3*)((nint)skin + 16));
+        InitVector((D3DXVECTOR3*)((nint)skin + 28));
         *(int *)((nint)skin + 44) = 0;
         *(int *)((nint)skin + 48) = 0;
         *(int *)((nint)skin + 64) = 0;
@@ -272,7 +272,7 @@ internal partial class Module
         if (pParentMatrix != null) {
             D3DXMatrixMultiply((D3DXMATRIX*)((nint)frame + 80), (D3DXMATRIX*)((nint)frame + 4), pParentMatrix);
         } else {
-            bht((_D3DXMATRIXA16*)((nint)frame + 80), (D3DXMATRIX*)((nint)frame + 4));
+            Assign((_D3DXMATRIXA16*)((nint)frame + 80), (D3DXMATRIX*)((nint)frame + 4));
         }
         if (*(int *)((nint)frame + 72) != 0) {
             bim(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72), pParentMatrix);

@@ -63,13 +63,13 @@ internal struct ID3DXSkinInfo
 
 internal partial class Module
 {
-    public static unsafe D3DXMATRIX *amp(D3DXMATRIX *matrix) {
+    public static unsafe D3DXMATRIX *InitMatrix(D3DXMATRIX *matrix) {
         return matrix;
     }
-    public static unsafe _D3DXMATRIXA16 *amq(_D3DXMATRIXA16 *matrix) {
+    public static unsafe _D3DXMATRIXA16 *InitAlignedMatrix(_D3DXMATRIXA16 *matrix) {
         return matrix;
     }
-    public static unsafe D3DXVECTOR3 *aex(D3DXVECTOR3 *vector) {
+    public static unsafe D3DXVECTOR3 *InitVector(D3DXVECTOR3 *vector) {
         return vector;
     }
     public unsafe static D3DXMATRIX *D3DXMatrixMultiply(D3DXMATRIX *pOut, D3DXMATRIX *pM1, D3DXMATRIX *pM2) {

@@ -8,10 +8,10 @@ public unsafe class MathTests
 
     [Fact]
     public void ColoursAddAndModulatePerChannel() {
-        D3DXCOLOR *color = Module.bhq((D3DXCOLOR *)Module.@new(16u), 0.5f, 0.25f, 1f, 1f);
-        D3DXCOLOR *other = Module.bhq((D3DXCOLOR *)Module.@new(16u), 0.5f, 0.5f, 2f, 0f);
+        D3DXCOLOR *color = Module.InitColor((D3DXCOLOR *)Module.@new(16u), 0.5f, 0.25f, 1f, 1f);
+        D3DXCOLOR *other = Module.InitColor((D3DXCOLOR *)Module.@new(16u), 0.5f, 0.5f, 2f, 0f);
         D3DXCOLOR *product = Module.D3DXColorModulate((D3DXCOLOR *)Module.@new(16u), color, other);
-        Module.bhu(color, other);
+        Module.Add(color, other);
 
         Assert.Equal(new[] { 1f, 0.75f, 3f, 1f }, Values(color, 4));
         Assert.Equal(new[] { 0.25f, 0.125f, 2f, 0f }, Values(product, 4));
@@ -19,12 +19,12 @@ public unsafe class MathTests
 
     [Fact]
     public void AlignedMatrixHoldsACopy() {
-        _D3DXMATRIXA16 *matrix = (_D3DXMATRIXA16 *)Module.bhr(64u);
-        Module.amq(matrix, (_D3DMATRIX *)Memory.Translation(1, 2, 3));
+        _D3DXMATRIXA16 *matrix = (_D3DXMATRIXA16 *)Module.AllocateAligned(64u);
+        Module.InitAlignedMatrix(matrix, (_D3DMATRIX *)Memory.Translation(1, 2, 3));
 
         Assert.Equal(0, (int)matrix & 15);
         Assert.Equal(Values(Memory.Translation(1, 2, 3), 16), Values(matrix, 16));
-        Module.bhs(matrix);
+        Module.FreeAligned(matrix);
     }
 
     [Fact]
