@@ -19,14 +19,14 @@ internal static unsafe class Memory
         return (D3DXMATRIX *)Floats(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, x, y, z, 1);
     }
     public static D3DXFRAME_DERIVED *Frame(string name, float x, float y, float z) {
-        D3DXFRAME_DERIVED *frame = Module.bhy((D3DXFRAME_DERIVED *)Module.@new((uint)sizeof(D3DXFRAME_DERIVED)));
+        D3DXFRAME_DERIVED *frame = Module.InitDerivedFrame((D3DXFRAME_DERIVED *)Module.@new((uint)sizeof(D3DXFRAME_DERIVED)));
         Module.InitMatrix((D3DXMATRIX *)((nint)frame + 4), (_D3DMATRIX *)Translation(x, y, z));
         Module.AllocateName(Text(name), (sbyte **)frame);
         return frame;
     }
     // A skin whose root "root" at (1, 0, 0) has one child, "arm" at (0, 2, 0).
     public static CSkinXFile *Skeleton() {
-        CSkinXFile *skin = Module.bie((CSkinXFile *)Module.@new((uint)sizeof(CSkinXFile)));
+        CSkinXFile *skin = Module.InitSkinXFile((CSkinXFile *)Module.@new((uint)sizeof(CSkinXFile)));
         D3DXFRAME_DERIVED *root = Frame("root", 1, 0, 0);
         *(int *)((nint)root + 76) = (int)Frame("arm", 0, 2, 0);
         *(int *)((nint)skin + 44) = (int)root;

@@ -3,9 +3,9 @@
 unsafe {
     CSkinXFile *skin = Memory.Skeleton();
     _D3DXFRAME *root = (_D3DXFRAME *)Memory.Root(skin);
-    Module.bin(skin, (_D3DXMATRIXA16 *)Memory.Translation(0, 0, 3));
+    Module.Update(skin, (_D3DXMATRIXA16 *)Memory.Translation(0, 0, 3));
     D3DXMATRIX *arm = null;
-    Module.bir(skin, Memory.Text("arm"), &arm);
+    Module.GetCombinedBoneMatrix(skin, Memory.Text("arm"), &arm);
     float *combined = (float *)arm;
     System.Console.WriteLine($"arm: combined translation ({combined[12]}, {combined[13]}, {combined[14]})");
 
@@ -17,12 +17,12 @@ unsafe {
     *(int *)((nint)container + 40) = offsets;
     *(int *)((nint)root + 68) = (int)container;
     IDirect3DDevice9 *device = (IDirect3DDevice9 *)Module.@new((uint)sizeof(IDirect3DDevice9));
-    System.Console.WriteLine($"bone pointers: {Module.bih(root, root)}");
-    Module.bio(skin, root);
-    Module.bil(skin, device);
+    System.Console.WriteLine($"bone pointers: {Module.SetupBoneMatrixPointers(root, root)}");
+    Module.AllocateBoneMatrices(skin, root);
+    Module.Draw(skin, device);
     float *last = (float *)device->Matrix;
     System.Console.WriteLine($"drawn: {mesh->SubsetsDrawn} subsets; last transform state {device->State}, translation ({last[12]}, {last[13]}, {last[14]})");
 
-    Module.bif(skin);
+    Module.DestroySkinXFile(skin);
     System.Console.WriteLine($"released: frame root {*(int *)((nint)skin + 44)}");
 }

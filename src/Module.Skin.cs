@@ -1,6 +1,6 @@
 internal partial class Module
 {
-    public unsafe static int big(_D3DXMESHCONTAINER *pMeshContainer, _D3DXFRAME *lpFrameRoot) {
+    public unsafe static int SetupBoneMatrixPointersOnMesh(_D3DXMESHCONTAINER *pMeshContainer, _D3DXFRAME *lpFrameRoot) {
         ID3DXSkinInfo *skinInfo = (ID3DXSkinInfo *)*(int *)((nint)pMeshContainer + 28);
         if (skinInfo != null) {
             uint numBones = skinInfo->GetNumBones();
@@ -8,7 +8,7 @@ internal partial class Module
             *(int *)((nint)pMeshContainer + 36) = boneMatrixPtrs;
             for (uint i = 0; i < numBones; i++) {
                 D3DXMATRIX *boneMatrix = null;
-                bis(null, lpFrameRoot, skinInfo->GetBoneName(i), &boneMatrix);
+                FindCombinedBoneMatrix(null, lpFrameRoot, skinInfo->GetBoneName(i), &boneMatrix);
                 if (boneMatrix == null) {
                     return -2147467259;
                 }
@@ -17,7 +17,7 @@ internal partial class Module
         }
         return 0;
     }
-    public unsafe static void bia(CSkinXFile *skin, D3DXMESHCONTAINER_DERIVED *pMeshContainer) {
+    public unsafe static void AllocateBoneMatricesOnMesh(CSkinXFile *skin, D3DXMESHCONTAINER_DERIVED *pMeshContainer) {
         ID3DXSkinInfo *skinInfo = (ID3DXSkinInfo *)*(int *)((nint)pMeshContainer + 28);
         if (skinInfo != null) {
             uint numBones = skinInfo->GetNumBones();
@@ -28,7 +28,7 @@ internal partial class Module
             }
         }
     }
-    public unsafe static void bvu(CSkinXFile *skin, IDirect3DDevice9 *lpD3DDev, D3DXMESHCONTAINER_DERIVED *pMeshContainer, D3DXFRAME_DERIVED *pFrame) {
+    public unsafe static void DrawMeshContainer(CSkinXFile *skin, IDirect3DDevice9 *lpD3DDev, D3DXMESHCONTAINER_DERIVED *pMeshContainer, D3DXFRAME_DERIVED *pFrame) {
         ID3DXSkinInfo *skinInfo = (ID3DXSkinInfo *)*(int *)((nint)pMeshContainer + 28);
         if (skinInfo != null) {
             for (uint i = 0; i < skinInfo->GetNumBones(); i++) {
@@ -44,18 +44,18 @@ internal partial class Module
             mesh->DrawSubset(i);
         }
     }
-    public unsafe static void bij(CSkinXFile *skin) {
-        static void destroyFrame(_D3DXFRAME *pFrame) {
+    public unsafe static void ReleaseSkinXFile(CSkinXFile *skin) {
+        static void destroyHierarchy(_D3DXFRAME *pFrame) {
             if (*(int *)((nint)pFrame + 72) != 0) {
-                destroyFrame((_D3DXFRAME*)*(int *)((nint)pFrame + 72));
+                destroyHierarchy((_D3DXFRAME*)*(int *)((nint)pFrame + 72));
             }
             if (*(int *)((nint)pFrame + 76) != 0) {
-                destroyFrame((_D3DXFRAME*)*(int *)((nint)pFrame + 76));
+                destroyHierarchy((_D3DXFRAME*)*(int *)((nint)pFrame + 76));
             }
-            bic(null, pFrame);
+            DestroyFrame(null, pFrame);
         }
         if (*(int *)((nint)skin + 44) != 0) {
-            destroyFrame((_D3DXFRAME*)*(int *)((nint)skin + 44));
+            destroyHierarchy((_D3DXFRAME*)*(int *)((nint)skin + 44));
             *(int *)((nint)skin + 44) = 0;
         }
         FreeAligned((void*)*(int *)((nint)skin + 56));

@@ -98,11 +98,11 @@ internal partial class Module
         *(int *)((nint)entry + 4) = (int)key;
         *(int *)((nint)entry + 8) = (int)_GenericType;
     }
-    public unsafe static void bhn(CBoneObject *boneObject, sbyte *BoneName, D3DXMATRIX **ppBoneMatrix) {
-        bit((CSkinXFile *)*(int *)((nint)boneObject + 160), BoneName, ppBoneMatrix);
+    public unsafe static void GetBoneMatrix(CBoneObject *boneObject, sbyte *BoneName, D3DXMATRIX **ppBoneMatrix) {
+        GetBoneMatrix((CSkinXFile *)*(int *)((nint)boneObject + 160), BoneName, ppBoneMatrix);
     }
-    public unsafe static void bho(CBoneObject *boneObject, sbyte *BoneName, D3DXMATRIX **ppBoneMatrix) {
-        bir((CSkinXFile *)*(int *)((nint)boneObject + 160), BoneName, ppBoneMatrix);
+    public unsafe static void GetCombinedBoneMatrix(CBoneObject *boneObject, sbyte *BoneName, D3DXMATRIX **ppBoneMatrix) {
+        GetCombinedBoneMatrix((CSkinXFile *)*(int *)((nint)boneObject + 160), BoneName, ppBoneMatrix);
     }
     public static unsafe D3DXCOLOR *InitColor(D3DXCOLOR *color) {
         return color;
@@ -167,7 +167,7 @@ internal partial class Module
         D3DXCOLOR *result = pOut;
         return result;
     }
-    public static unsafe ID3DXAllocateHierarchy *bhw(ID3DXAllocateHierarchy *hierarchy) {
+    public static unsafe ID3DXAllocateHierarchy *InitAllocateHierarchy(ID3DXAllocateHierarchy *hierarchy) {
         return hierarchy;
     }
     public unsafe static int AllocateName(sbyte *Name, sbyte **pNewName) {
@@ -184,16 +184,16 @@ internal partial class Module
         }
         return 0;
     }
-    public static unsafe D3DXFRAME_DERIVED *bhy(D3DXFRAME_DERIVED *frame) {
-        bhz((_D3DXFRAME*)frame);
+    public static unsafe D3DXFRAME_DERIVED *InitDerivedFrame(D3DXFRAME_DERIVED *frame) {
+        InitFrame((_D3DXFRAME*)frame);
         InitAlignedMatrix((_D3DXMATRIXA16*)((nint)frame + 80));
         return frame;
     }
-    public static unsafe _D3DXFRAME *bhz(_D3DXFRAME *frame) {
+    public static unsafe _D3DXFRAME *InitFrame(_D3DXFRAME *frame) {
         InitMatrix((D3DXMATRIX*)((nint)frame + 4));
         return frame;
     }
-    public unsafe static int bic(CAllocateHierarchy *hierarchy, _D3DXFRAME *pFrameToFree) {
+    public unsafe static int DestroyFrame(CAllocateHierarchy *hierarchy, _D3DXFRAME *pFrameToFree) {
         if (*(int *)pFrameToFree != 0) {
             buf((void*)*(int *)pFrameToFree);
             *(int *)pFrameToFree = 0;
@@ -204,7 +204,7 @@ internal partial class Module
         int result = 0;
         return result;
     }
-    public static unsafe CSkinXFile *bie(CSkinXFile *skin) {
+    public static unsafe CSkinXFile *InitSkinXFile(CSkinXFile *skin) {
         InitVector((D3DXVECTOR3*)((nint)skin + 4));
         InitVector((D3DXVECTOR3*)((nint)skin + 16));
         InitVector((D3DXVECTOR3*)((nint)skin + 28));
@@ -225,49 +225,49 @@ internal partial class Module
         *(int *)((nint)skin + 52) = 4;
         return skin;
     }
-    public unsafe static void bif(CSkinXFile *skin) {
-        bij(skin);
+    public unsafe static void DestroySkinXFile(CSkinXFile *skin) {
+        ReleaseSkinXFile(skin);
     }
-    public unsafe static int bih(_D3DXFRAME *pFrame, _D3DXFRAME *lpFrameRoot) {
+    public unsafe static int SetupBoneMatrixPointers(_D3DXFRAME *pFrame, _D3DXFRAME *lpFrameRoot) {
         int hr;
         if (*(int *)((nint)pFrame + 68) != 0) {
-            hr = big((_D3DXMESHCONTAINER*)*(int *)((nint)pFrame + 68), lpFrameRoot);
+            hr = SetupBoneMatrixPointersOnMesh((_D3DXMESHCONTAINER*)*(int *)((nint)pFrame + 68), lpFrameRoot);
             if (hr < 0) {
                 return hr;
             }
         }
         if (*(int *)((nint)pFrame + 72) != 0) {
-            hr = bih((_D3DXFRAME*)*(int *)((nint)pFrame + 72), lpFrameRoot);
+            hr = SetupBoneMatrixPointers((_D3DXFRAME*)*(int *)((nint)pFrame + 72), lpFrameRoot);
             if (hr < 0) {
                 return hr;
             }
         }
         if (*(int *)((nint)pFrame + 76) != 0) {
-            hr = bih((_D3DXFRAME*)*(int *)((nint)pFrame + 76), lpFrameRoot);
+            hr = SetupBoneMatrixPointers((_D3DXFRAME*)*(int *)((nint)pFrame + 76), lpFrameRoot);
             if (hr < 0) {
                 return hr;
             }
         }
         return 0;
     }
-    public unsafe static void bik(CSkinXFile *skin, IDirect3DDevice9 *lpD3DDev, _D3DXFRAME *pFrameBase) {
+    public unsafe static void DrawFrame(CSkinXFile *skin, IDirect3DDevice9 *lpD3DDev, _D3DXFRAME *pFrameBase) {
         D3DXFRAME_DERIVED *frame = (D3DXFRAME_DERIVED*)pFrameBase;
         D3DXMESHCONTAINER_DERIVED *meshContainer = (D3DXMESHCONTAINER_DERIVED*)*(int *)((nint)frame + 68);
         while (meshContainer != null) {
-            bvu(skin, lpD3DDev, meshContainer, frame);
+            DrawMeshContainer(skin, lpD3DDev, meshContainer, frame);
             meshContainer = (D3DXMESHCONTAINER_DERIVED*)*(int *)((nint)meshContainer + 32);
         }
         if (*(int *)((nint)frame + 72) != 0) {
-            bik(skin, lpD3DDev, (_D3DXFRAME*)*(int *)((nint)frame + 72));
+            DrawFrame(skin, lpD3DDev, (_D3DXFRAME*)*(int *)((nint)frame + 72));
         }
         if (*(int *)((nint)frame + 76) != 0) {
-            bik(skin, lpD3DDev, (_D3DXFRAME*)*(int *)((nint)frame + 76));
+            DrawFrame(skin, lpD3DDev, (_D3DXFRAME*)*(int *)((nint)frame + 76));
         }
     }
-    public unsafe static void bil(CSkinXFile *skin, IDirect3DDevice9 *lpD3DDev) {
-        bik(skin, lpD3DDev, (_D3DXFRAME*)*(int *)((nint)skin + 44));
+    public unsafe static void Draw(CSkinXFile *skin, IDirect3DDevice9 *lpD3DDev) {
+        DrawFrame(skin, lpD3DDev, (_D3DXFRAME*)*(int *)((nint)skin + 44));
     }
-    public unsafe static void bim(CSkinXFile *skin, _D3DXFRAME *pFrameBase, D3DXMATRIX *pParentMatrix) {
+    public unsafe static void UpdateFrameMatrices(CSkinXFile *skin, _D3DXFRAME *pFrameBase, D3DXMATRIX *pParentMatrix) {
         D3DXFRAME_DERIVED *frame = (D3DXFRAME_DERIVED*)pFrameBase;
         if (pParentMatrix != null) {
             D3DXMatrixMultiply((D3DXMATRIX*)((nint)frame + 80), (D3DXMATRIX*)((nint)frame + 4), pParentMatrix);
@@ -275,63 +275,63 @@ internal partial class Module
             Assign((_D3DXMATRIXA16*)((nint)frame + 80), (D3DXMATRIX*)((nint)frame + 4));
         }
         if (*(int *)((nint)frame + 72) != 0) {
-            bim(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72), pParentMatrix);
+            UpdateFrameMatrices(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72), pParentMatrix);
         }
         if (*(int *)((nint)frame + 76) != 0) {
-            bim(skin, (_D3DXFRAME*)*(int *)((nint)frame + 76), (D3DXMATRIX*)((nint)frame + 80));
+            UpdateFrameMatrices(skin, (_D3DXFRAME*)*(int *)((nint)frame + 76), (D3DXMATRIX*)((nint)frame + 80));
         }
     }
-    public unsafe static void bin(CSkinXFile *skin, _D3DXMATRIXA16 *lpParentMatrix) {
-        bim(skin, (_D3DXFRAME*)*(int *)((nint)skin + 44), (D3DXMATRIX*)lpParentMatrix);
+    public unsafe static void Update(CSkinXFile *skin, _D3DXMATRIXA16 *lpParentMatrix) {
+        UpdateFrameMatrices(skin, (_D3DXFRAME*)*(int *)((nint)skin + 44), (D3DXMATRIX*)lpParentMatrix);
     }
-    public unsafe static void bio(CSkinXFile *skin, _D3DXFRAME *pFrameBase) {
+    public unsafe static void AllocateBoneMatrices(CSkinXFile *skin, _D3DXFRAME *pFrameBase) {
         D3DXFRAME_DERIVED *frame = (D3DXFRAME_DERIVED*)pFrameBase;
         D3DXMESHCONTAINER_DERIVED *meshContainer = (D3DXMESHCONTAINER_DERIVED*)*(int *)((nint)frame + 68);
         while (meshContainer != null) {
-            bia(skin, meshContainer);
+            AllocateBoneMatricesOnMesh(skin, meshContainer);
             meshContainer = (D3DXMESHCONTAINER_DERIVED*)*(int *)((nint)meshContainer + 32);
         }
         if (*(int *)((nint)frame + 72) != 0) {
-            bio(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72));
+            AllocateBoneMatrices(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72));
         }
         if (*(int *)((nint)frame + 76) != 0) {
-            bio(skin, (_D3DXFRAME*)*(int *)((nint)frame + 76));
+            AllocateBoneMatrices(skin, (_D3DXFRAME*)*(int *)((nint)frame + 76));
         }
     }
-    public unsafe static void bip(CSkinXFile *skin, int MethodNum) {
+    public unsafe static void SetMethod(CSkinXFile *skin, int MethodNum) {
         *(int *)((nint)skin + 52) = MethodNum;
     }
-    public unsafe static void bir(CSkinXFile *skin, sbyte *BoneName, D3DXMATRIX **ppBoneMatirx) {
-        bis(skin, (_D3DXFRAME*)*(int *)((nint)skin + 44), BoneName, ppBoneMatirx);
+    public unsafe static void GetCombinedBoneMatrix(CSkinXFile *skin, sbyte *BoneName, D3DXMATRIX **ppBoneMatrix) {
+        FindCombinedBoneMatrix(skin, (_D3DXFRAME*)*(int *)((nint)skin + 44), BoneName, ppBoneMatrix);
     }
-    public unsafe static void bis(CSkinXFile *skin, _D3DXFRAME *pFrameRoot, sbyte *sBoneName, D3DXMATRIX **ppBoneMatirx) {
+    public unsafe static void FindCombinedBoneMatrix(CSkinXFile *skin, _D3DXFRAME *pFrameRoot, sbyte *sBoneName, D3DXMATRIX **ppBoneMatrix) {
         D3DXFRAME_DERIVED *frame = (D3DXFRAME_DERIVED*)pFrameRoot;
         sbyte *frameName = (sbyte*)*(int *)frame;
         if (frameName == sBoneName || (frameName != null && sBoneName != null && strcmp(frameName, sBoneName) == 0)) {
-            *(int **)ppBoneMatirx = (int*)((nint)frame + 80);
+            *(int **)ppBoneMatrix = (int*)((nint)frame + 80);
         } else {
             if (*(int *)((nint)frame + 72) != 0) {
-                bis(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72), sBoneName, ppBoneMatirx);
+                FindCombinedBoneMatrix(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72), sBoneName, ppBoneMatrix);
             }
             if (*(int *)((nint)frame + 76) != 0) {
-                bis(skin, (_D3DXFRAME*)*(int *)((nint)frame + 76), sBoneName, ppBoneMatirx);
+                FindCombinedBoneMatrix(skin, (_D3DXFRAME*)*(int *)((nint)frame + 76), sBoneName, ppBoneMatrix);
             }
         }
     }
-    public unsafe static void bit(CSkinXFile *skin, sbyte *BoneName, D3DXMATRIX **ppBoneMatirx) {
-        biu(skin, (_D3DXFRAME*)*(int *)((nint)skin + 44), BoneName, ppBoneMatirx);
+    public unsafe static void GetBoneMatrix(CSkinXFile *skin, sbyte *BoneName, D3DXMATRIX **ppBoneMatrix) {
+        FindBoneMatrix(skin, (_D3DXFRAME*)*(int *)((nint)skin + 44), BoneName, ppBoneMatrix);
     }
-    public unsafe static void biu(CSkinXFile *skin, _D3DXFRAME *lpFrameRoot, sbyte *BoneName, D3DXMATRIX **ppBoneMatirx) {
+    public unsafe static void FindBoneMatrix(CSkinXFile *skin, _D3DXFRAME *lpFrameRoot, sbyte *BoneName, D3DXMATRIX **ppBoneMatrix) {
         D3DXFRAME_DERIVED *frame = (D3DXFRAME_DERIVED*)lpFrameRoot;
         sbyte *frameName = (sbyte*)*(int *)frame;
         if (frameName == BoneName || (frameName != null && BoneName != null && strcmp(frameName, BoneName) == 0)) {
-            *(int **)ppBoneMatirx = (int*)((nint)frame + 4);
+            *(int **)ppBoneMatrix = (int*)((nint)frame + 4);
         } else {
             if (*(int *)((nint)frame + 72) != 0) {
-                biu(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72), BoneName, ppBoneMatirx);
+                FindBoneMatrix(skin, (_D3DXFRAME*)*(int *)((nint)frame + 72), BoneName, ppBoneMatrix);
             }
             if (*(int *)((nint)frame + 76) != 0) {
-                biu(skin, (_D3DXFRAME*)*(int *)((nint)frame + 76), BoneName, ppBoneMatirx);
+                FindBoneMatrix(skin, (_D3DXFRAME*)*(int *)((nint)frame + 76), BoneName, ppBoneMatrix);
             }
         }
     }

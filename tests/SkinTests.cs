@@ -10,7 +10,7 @@ public unsafe class SkinTests
     public void AllocateNameCopiesAndDestroyFrameFreesTheName() {
         D3DXFRAME_DERIVED *frame = Memory.Frame("bone", 0, 0, 0);
         Assert.Equal("bone", new string((sbyte *)*(int *)frame));
-        Assert.Equal(0, Module.bic(null, (_D3DXFRAME *)frame));
+        Assert.Equal(0, Module.DestroyFrame(null, (_D3DXFRAME *)frame));
         Assert.Equal(0, *(int *)frame);
 
         sbyte **name = (sbyte **)Memory.Floats(1);
@@ -23,11 +23,11 @@ public unsafe class SkinTests
         CSkinXFile *skin = Memory.Skeleton();
         CBoneObject *bone = (CBoneObject *)Module.@new((uint)sizeof(CBoneObject));
         *(int *)((nint)bone + 160) = (int)skin;
-        Module.bin(skin, (_D3DXMATRIXA16 *)Memory.Translation(0, 0, 3));
+        Module.Update(skin, (_D3DXMATRIXA16 *)Memory.Translation(0, 0, 3));
         D3DXMATRIX *combined = null, own = null, missing = null;
-        Module.bho(bone, Memory.Text("arm"), &combined);
-        Module.bhn(bone, Memory.Text("arm"), &own);
-        Module.bho(bone, Memory.Text("leg"), &missing);
+        Module.GetCombinedBoneMatrix(bone, Memory.Text("arm"), &combined);
+        Module.GetBoneMatrix(bone, Memory.Text("arm"), &own);
+        Module.GetCombinedBoneMatrix(bone, Memory.Text("leg"), &missing);
 
         Assert.Equal((nint)Memory.Arm(skin) + 80, (nint)combined);
         Assert.Equal(new[] { 1f, 2f, 3f }, new[] { Translation((int)combined, 0), Translation((int)combined, 1), Translation((int)combined, 2) });
@@ -43,13 +43,13 @@ public unsafe class SkinTests
         D3DXMESHCONTAINER_DERIVED *container = Memory.Container(null, 0, "arm", "root");
         *(int *)((nint)root + 68) = (int)container;
 
-        Assert.Equal(0, Module.bih(root, root));
+        Assert.Equal(0, Module.SetupBoneMatrixPointers(root, root));
         int pointers = *(int *)((nint)container + 36);
         Assert.Equal((int)Memory.Arm(skin) + 80, *(int *)pointers);
         Assert.Equal((int)root + 80, *(int *)(pointers + 4));
 
         *(int *)((nint)root + 68) = (int)Memory.Container(null, 0, "arm", "leg");
-        Assert.Equal(-2147467259, Module.bih(root, root));
+        Assert.Equal(-2147467259, Module.SetupBoneMatrixPointers(root, root));
     }
 
     [Fact]
@@ -58,8 +58,8 @@ public unsafe class SkinTests
         ID3DXMesh *mesh = (ID3DXMesh *)Module.@new((uint)sizeof(ID3DXMesh));
         IDirect3DDevice9 *device = (IDirect3DDevice9 *)Module.@new((uint)sizeof(IDirect3DDevice9));
         *(int *)((nint)Memory.Arm(skin) + 68) = (int)Memory.Container(mesh, 3);
-        Module.bin(skin, (_D3DXMATRIXA16 *)Memory.Translation(0, 0, 3));
-        Module.bil(skin, device);
+        Module.Update(skin, (_D3DXMATRIXA16 *)Memory.Translation(0, 0, 3));
+        Module.Draw(skin, device);
 
         Assert.Equal(256, device->State);
         Assert.Equal((int)Memory.Arm(skin) + 80, device->Matrix);
@@ -78,10 +78,10 @@ public unsafe class SkinTests
         Module.memcpy((void *)(offsets + 64), Memory.Translation(-1, -2, -3), 64u);
         *(int *)((nint)container + 40) = offsets;
         *(int *)((nint)root + 68) = (int)container;
-        Module.bin(skin, (_D3DXMATRIXA16 *)Memory.Translation(0, 0, 3));
-        Module.bih(root, root);
-        Module.bio(skin, root);
-        Module.bil(skin, device);
+        Module.Update(skin, (_D3DXMATRIXA16 *)Memory.Translation(0, 0, 3));
+        Module.SetupBoneMatrixPointers(root, root);
+        Module.AllocateBoneMatrices(skin, root);
+        Module.Draw(skin, device);
 
         int buffer = *(int *)((nint)skin + 56);
         Assert.Equal(2, *(int *)((nint)skin + 60));
@@ -95,7 +95,7 @@ public unsafe class SkinTests
     [Fact]
     public void ReleaseLetsGoOfTheHierarchy() {
         CSkinXFile *skin = Memory.Skeleton();
-        Module.bif(skin);
+        Module.DestroySkinXFile(skin);
 
         Assert.Equal(0, *(int *)((nint)skin + 44));
     }
