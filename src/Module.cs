@@ -335,20 +335,20 @@ internal partial class Module
             }
         }
     }
-    public static unsafe Alumina.Math.Matrix2x2 *bix(Alumina.Math.Matrix2x2 *matrix) {
+    public static unsafe Alumina.Math.Matrix2x2 *InitMatrix(Alumina.Math.Matrix2x2 *matrix) {
         return matrix;
     }
-    public static unsafe Alumina.Math.Matrix3x3 *biy(Alumina.Math.Matrix3x3 *matrix) {
+    public static unsafe Alumina.Math.Matrix3x3 *InitMatrix(Alumina.Math.Matrix3x3 *matrix) {
         return matrix;
     }
-    public static unsafe Alumina.Math.Matrix2x2 *bix(Alumina.Math.Matrix2x2 *matrix, float *_11_, float *_12_, float *_21_, float *_22_) {
+    public static unsafe Alumina.Math.Matrix2x2 *InitMatrix(Alumina.Math.Matrix2x2 *matrix, float *_11_, float *_12_, float *_21_, float *_22_) {
         *(float *)matrix = *_11_;
         *(float *)((nint)matrix + 4) = *_12_;
         *(float *)((nint)matrix + 8) = *_21_;
         *(float *)((nint)matrix + 12) = *_22_;
         return matrix;
     }
-    public unsafe static Alumina.Math.Matrix2x2 *bjf(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
+    public unsafe static Alumina.Math.Matrix2x2 *Assign(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         *(float *)matrix = *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)Mat + 8);
@@ -356,7 +356,7 @@ internal partial class Module
         Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.Matrix2x2 *bjg(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
+    public unsafe static Alumina.Math.Matrix2x2 *Add(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         *(float *)matrix = *(float *)matrix + *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) + *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) + *(float *)((nint)Mat + 8);
@@ -364,7 +364,7 @@ internal partial class Module
         Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.Matrix2x2 *bjh(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
+    public unsafe static Alumina.Math.Matrix2x2 *Subtract(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         *(float *)matrix = *(float *)matrix - *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) - *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) - *(float *)((nint)Mat + 8);
@@ -372,7 +372,7 @@ internal partial class Module
         Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.Matrix2x2 *bji(Alumina.Math.Matrix2x2 *matrix, float *k) {
+    public unsafe static Alumina.Math.Matrix2x2 *Multiply(Alumina.Math.Matrix2x2 *matrix, float *k) {
         *(float *)matrix = *(float *)matrix * *k;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) * *k;
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) * *k;
@@ -380,7 +380,7 @@ internal partial class Module
         Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.Matrix2x2 *bji(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
+    public unsafe static Alumina.Math.Matrix2x2 *Multiply(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         float m11 = *(float *)matrix;
         float m12 = *(float *)((nint)matrix + 4);
         float m21 = *(float *)((nint)matrix + 8);
@@ -392,7 +392,7 @@ internal partial class Module
         Alumina.Math.Matrix2x2 *result = matrix;
         return result;
     }
-    public unsafe static bool bjj(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *mat) {
+    public unsafe static bool AreEqual(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *mat) {
         uint equal;
         if (*(float *)matrix == *(float *)mat && *(float *)((nint)matrix + 4) == *(float *)((nint)mat + 4) && *(float *)((nint)matrix + 8) == *(float *)((nint)mat + 8) && *(float *)((nint)matrix + 12) == *(float *)((nint)mat + 12)) {
             equal = 1;
@@ -402,7 +402,7 @@ internal partial class Module
         byte result = (byte)equal;
         return result != 0;
     }
-    public static unsafe Alumina.Math.Matrix3x3 *biy(Alumina.Math.Matrix3x3 *matrix, float *_11_, float *_12_, float *_13_, float *_21_, float *_22_, float *_23_, float *_31_, float *_32_, float *_33_) {
+    public static unsafe Alumina.Math.Matrix3x3 *InitMatrix(Alumina.Math.Matrix3x3 *matrix, float *_11_, float *_12_, float *_13_, float *_21_, float *_22_, float *_23_, float *_31_, float *_32_, float *_33_) {
         *(float *)matrix = *_11_;
         *(float *)((nint)matrix + 4) = *_12_;
         *(float *)((nint)matrix + 8) = *_13_;
@@ -414,7 +414,7 @@ internal partial class Module
         *(float *)((nint)matrix + 32) = *_33_;
         return matrix;
     }
-    public unsafe static Alumina.Math.Matrix3x3 *bjn(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
+    public unsafe static Alumina.Math.Matrix3x3 *Assign(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         *(float *)matrix = *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)Mat + 8);
@@ -427,7 +427,7 @@ internal partial class Module
         Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.Matrix3x3 *bjo(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
+    public unsafe static Alumina.Math.Matrix3x3 *Add(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         *(float *)matrix = *(float *)matrix + *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) + *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) + *(float *)((nint)Mat + 8);
@@ -440,7 +440,7 @@ internal partial class Module
         Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.Matrix3x3 *bjp(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
+    public unsafe static Alumina.Math.Matrix3x3 *Subtract(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         *(float *)matrix = *(float *)matrix - *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) - *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) - *(float *)((nint)Mat + 8);
@@ -453,7 +453,7 @@ internal partial class Module
         Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.Matrix3x3 *bjq(Alumina.Math.Matrix3x3 *matrix, float *k) {
+    public unsafe static Alumina.Math.Matrix3x3 *Multiply(Alumina.Math.Matrix3x3 *matrix, float *k) {
         *(float *)matrix = *(float *)matrix * *k;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) * *k;
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) * *k;
@@ -466,7 +466,7 @@ internal partial class Module
         Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static Alumina.Math.Matrix3x3 *bjq(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
+    public unsafe static Alumina.Math.Matrix3x3 *Multiply(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         float m11 = *(float *)matrix;
         float m12 = *(float *)((nint)matrix + 4);
         float m13 = *(float *)((nint)matrix + 8);
@@ -488,7 +488,7 @@ internal partial class Module
         Alumina.Math.Matrix3x3 *result = matrix;
         return result;
     }
-    public unsafe static bool bjr(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
+    public unsafe static bool AreEqual(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         uint equal;
         if (*(float *)matrix == *(float *)Mat && *(float *)((nint)matrix + 4) == *(float *)((nint)Mat + 4) && *(float *)((nint)matrix + 8) == *(float *)((nint)Mat + 8) && *(float *)((nint)matrix + 12) == *(float *)((nint)Mat + 12) && *(float *)((nint)matrix + 16) == *(float *)((nint)Mat + 16) && *(float *)((nint)matrix + 20) == *(float *)((nint)Mat + 20) && *(float *)((nint)matrix + 24) == *(float *)((nint)Mat + 24) && *(float *)((nint)matrix + 28) == *(float *)((nint)Mat + 28) && *(float *)((nint)matrix + 32) == *(float *)((nint)Mat + 32)) {
             equal = 1;
@@ -498,7 +498,7 @@ internal partial class Module
         byte result = (byte)equal;
         return result != 0;
     }
-    public static unsafe Alumina.Math.Matrix4x4 *bjv(Alumina.Math.Matrix4x4 *matrix, float *_11_, float *_12_, float *_13_, float *_14_, float *_21_, float *_22_, float *_23_, float *_24_, float *_31_, float *_32_, float *_33_, float *_34_, float *_41_, float *_42_, float *_43_, float *_44_) {
+    public static unsafe Alumina.Math.Matrix4x4 *InitMatrix(Alumina.Math.Matrix4x4 *matrix, float *_11_, float *_12_, float *_13_, float *_14_, float *_21_, float *_22_, float *_23_, float *_24_, float *_31_, float *_32_, float *_33_, float *_34_, float *_41_, float *_42_, float *_43_, float *_44_) {
         *(float *)matrix = *_11_;
         *(float *)((nint)matrix + 4) = *_12_;
         *(float *)((nint)matrix + 8) = *_13_;
@@ -517,7 +517,7 @@ internal partial class Module
         *(float *)((nint)matrix + 60) = *_44_;
         return matrix;
     }
-    public unsafe static Alumina.Math.Matrix4x4 *bjw(Alumina.Math.Matrix4x4 *matrix, Alumina.Math.Matrix4x4 *Mat) {
+    public unsafe static Alumina.Math.Matrix4x4 *Assign(Alumina.Math.Matrix4x4 *matrix, Alumina.Math.Matrix4x4 *Mat) {
         *(float *)matrix = *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)Mat + 8);

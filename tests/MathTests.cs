@@ -31,19 +31,19 @@ public unsafe class MathTests
     public void Matrix2x2ProductAndEquality() {
         Alumina.Math.Matrix2x2 *matrix = (Alumina.Math.Matrix2x2 *)Memory.Floats(1, 2, 3, 4);
         Alumina.Math.Matrix2x2 *other = (Alumina.Math.Matrix2x2 *)Memory.Floats(5, 6, 7, 8);
-        Module.bji(matrix, other);
+        Module.Multiply(matrix, other);
 
-        Assert.True(Module.bjj(matrix, (Alumina.Math.Matrix2x2 *)Memory.Floats(19, 22, 43, 50)));
-        Assert.False(Module.bjj(matrix, other));
+        Assert.True(Module.AreEqual(matrix, (Alumina.Math.Matrix2x2 *)Memory.Floats(19, 22, 43, 50)));
+        Assert.False(Module.AreEqual(matrix, other));
     }
 
     [Fact]
     public void Matrix3x3ProductAndEquality() {
         Alumina.Math.Matrix3x3 *matrix = (Alumina.Math.Matrix3x3 *)Memory.Floats(1, 2, 3, 4, 5, 6, 7, 8, 9);
         Alumina.Math.Matrix3x3 *other = (Alumina.Math.Matrix3x3 *)Memory.Floats(9, 8, 7, 6, 5, 4, 3, 2, 1);
-        Module.bjq(matrix, other);
+        Module.Multiply(matrix, other);
 
-        Assert.True(Module.bjr(matrix, (Alumina.Math.Matrix3x3 *)Memory.Floats(30, 24, 18, 84, 69, 54, 138, 114, 90)));
-        Assert.False(Module.bjr(matrix, other));
+        Assert.True(Module.AreEqual(matrix, (Alumina.Math.Matrix3x3 *)Memory.Floats(30, 24, 18, 84, 69, 54, 138, 114, 90)));
+        Assert.False(Module.AreEqual(matrix, other));
     }
 }
