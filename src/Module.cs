@@ -173,7 +173,7 @@ internal partial class Module
     public unsafe static int AllocateName(sbyte *Name, sbyte **pNewName) {
         if (Name != null) {
             uint length = 1u + strlen(Name);
-            int buffer = buw(length);
+            int buffer = newArray(length);
             *(int *)pNewName = buffer;
             if (*(int *)pNewName == 0) {
                 return -2147024882;
@@ -195,7 +195,7 @@ internal partial class Module
     }
     public unsafe static int DestroyFrame(CAllocateHierarchy *hierarchy, _D3DXFRAME *pFrameToFree) {
         if (*(int *)pFrameToFree != 0) {
-            buf((void*)*(int *)pFrameToFree);
+            deleteArray((void*)*(int *)pFrameToFree);
             *(int *)pFrameToFree = 0;
         }
         if (pFrameToFree != null) {

@@ -48,10 +48,10 @@ internal partial class Module
             }
         }
     }
-    public unsafe static int buw(uint size) {
+    public unsafe static int newArray(uint size) {
         return (int)@new(size);
     }
-    public unsafe static void buf(void *memory) {
+    public unsafe static void deleteArray(void *memory) {
         delete(memory);
     }
     public unsafe static void memcpy(void *destination, void *source, uint size) {
