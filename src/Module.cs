@@ -34,12 +34,10 @@ internal partial class Module
         return (std.CurryList._Node *)node;
     }
     public unsafe static uint MaxSize(std.HitoList *list) {
-        uint maxSize = MaxSize((std.HitoList.allocator_type*)((nint)list + 2));
-        return maxSize;
+        return MaxSize((std.HitoList.allocator_type*)((nint)list + 2));
     }
     public unsafe static uint MaxSize(std.CurryList *list) {
-        uint maxSize = MaxSize((std.CurryList.allocator_type*)((nint)list + 2));
-        return maxSize;
+        return MaxSize((std.CurryList.allocator_type*)((nint)list + 2));
     }
     public static unsafe std.HitoList._Node *InitNode(std.HitoList._Node *node, std.HitoList._Node *_Nextarg, std.HitoList._Node *_Prevarg, CHito **_Myvalarg) {
         *(int *)node = (int)_Nextarg;
@@ -78,8 +76,7 @@ internal partial class Module
         return manager;
     }
     public unsafe static bool Load(CStaticMeshManager *manager, sbyte *FileName) {
-        bool result = true;
-        return result;
+        return true;
     }
     public unsafe static MapEntries *GetEntries(Alumina.Map.Table *map) {
         nint entries = (nint)map + 4;
@@ -122,8 +119,7 @@ internal partial class Module
             memory = (byte *)((nint)memory + offset);
             *(byte *)((nint)memory + -1) = offset;
         }
-        byte *aligned = memory;
-        return (void*)aligned;
+        return memory;
     }
     public unsafe static void FreeAligned(void *memory) {
         if (memory != null) {
@@ -134,8 +130,7 @@ internal partial class Module
     }
     public unsafe static _D3DXMATRIXA16 *Assign(_D3DXMATRIXA16 *matrix, D3DXMATRIX *source) {
         memcpy((void*)matrix, (void*)source, 64u);
-        _D3DXMATRIXA16 *result = (_D3DXMATRIXA16*)matrix;
-        return result;
+        return matrix;
     }
     public static unsafe D3DXCOLOR *InitColor(D3DXCOLOR *color, _D3DCOLORVALUE *source) {
         *(float *)color = *(float *)source;
@@ -156,16 +151,14 @@ internal partial class Module
         *(float *)((nint)color + 4) = *(float *)((nint)color + 4) + *(float *)((nint)other + 4);
         *(float *)((nint)color + 8) = *(float *)((nint)color + 8) + *(float *)((nint)other + 8);
         *(float *)((nint)color + 12) = *(float *)((nint)color + 12) + *(float *)((nint)other + 12);
-        D3DXCOLOR *result = color;
-        return result;
+        return color;
     }
     public unsafe static D3DXCOLOR *D3DXColorModulate(D3DXCOLOR *pOut, D3DXCOLOR *pC1, D3DXCOLOR *pC2) {
         *(float *)pOut = *(float *)pC1 * *(float *)pC2;
         *(float *)((nint)pOut + 4) = *(float *)((nint)pC1 + 4) * *(float *)((nint)pC2 + 4);
         *(float *)((nint)pOut + 8) = *(float *)((nint)pC1 + 8) * *(float *)((nint)pC2 + 8);
         *(float *)((nint)pOut + 12) = *(float *)((nint)pC1 + 12) * *(float *)((nint)pC2 + 12);
-        D3DXCOLOR *result = pOut;
-        return result;
+        return pOut;
     }
     public static unsafe ID3DXAllocateHierarchy *InitAllocateHierarchy(ID3DXAllocateHierarchy *hierarchy) {
         return hierarchy;
@@ -173,8 +166,7 @@ internal partial class Module
     public unsafe static int AllocateName(sbyte *Name, sbyte **pNewName) {
         if (Name != null) {
             uint length = 1u + strlen(Name);
-            int buffer = newArray(length);
-            *(int *)pNewName = buffer;
+            *(int *)pNewName = newArray(length);
             if (*(int *)pNewName == 0) {
                 return -2147024882;
             }
@@ -201,8 +193,7 @@ internal partial class Module
         if (pFrameToFree != null) {
             delete((void*)pFrameToFree);
         }
-        int result = 0;
-        return result;
+        return 0;
     }
     public static unsafe CSkinXFile *InitSkinXFile(CSkinXFile *skin) {
         InitVector((D3DXVECTOR3*)((nint)skin + 4));
@@ -353,32 +344,28 @@ internal partial class Module
         *(float *)((nint)matrix + 4) = *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)Mat + 8);
         *(float *)((nint)matrix + 12) = *(float *)((nint)Mat + 12);
-        Alumina.Math.Matrix2x2 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static Alumina.Math.Matrix2x2 *Add(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         *(float *)matrix = *(float *)matrix + *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) + *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) + *(float *)((nint)Mat + 8);
         *(float *)((nint)matrix + 12) = *(float *)((nint)matrix + 12) + *(float *)((nint)Mat + 12);
-        Alumina.Math.Matrix2x2 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static Alumina.Math.Matrix2x2 *Subtract(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         *(float *)matrix = *(float *)matrix - *(float *)Mat;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) - *(float *)((nint)Mat + 4);
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) - *(float *)((nint)Mat + 8);
         *(float *)((nint)matrix + 12) = *(float *)((nint)matrix + 12) - *(float *)((nint)Mat + 12);
-        Alumina.Math.Matrix2x2 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static Alumina.Math.Matrix2x2 *Multiply(Alumina.Math.Matrix2x2 *matrix, float *k) {
         *(float *)matrix = *(float *)matrix * *k;
         *(float *)((nint)matrix + 4) = *(float *)((nint)matrix + 4) * *k;
         *(float *)((nint)matrix + 8) = *(float *)((nint)matrix + 8) * *k;
         *(float *)((nint)matrix + 12) = *(float *)((nint)matrix + 12) * *k;
-        Alumina.Math.Matrix2x2 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static Alumina.Math.Matrix2x2 *Multiply(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *Mat) {
         float m11 = *(float *)matrix;
@@ -389,8 +376,7 @@ internal partial class Module
         *(float *)((nint)matrix + 4) = m11 * *(float *)((nint)Mat + 4) + m12 * *(float *)((nint)Mat + 12);
         *(float *)((nint)matrix + 8) = m21 * *(float *)Mat + m22 * *(float *)((nint)Mat + 8);
         *(float *)((nint)matrix + 12) = m21 * *(float *)((nint)Mat + 4) + m22 * *(float *)((nint)Mat + 12);
-        Alumina.Math.Matrix2x2 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static bool AreEqual(Alumina.Math.Matrix2x2 *matrix, Alumina.Math.Matrix2x2 *mat) {
         uint equal;
@@ -424,8 +410,7 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = *(float *)((nint)Mat + 24);
         *(float *)((nint)matrix + 28) = *(float *)((nint)Mat + 28);
         *(float *)((nint)matrix + 32) = *(float *)((nint)Mat + 32);
-        Alumina.Math.Matrix3x3 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static Alumina.Math.Matrix3x3 *Add(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         *(float *)matrix = *(float *)matrix + *(float *)Mat;
@@ -437,8 +422,7 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = *(float *)((nint)matrix + 24) + *(float *)((nint)Mat + 24);
         *(float *)((nint)matrix + 28) = *(float *)((nint)matrix + 28) + *(float *)((nint)Mat + 28);
         *(float *)((nint)matrix + 32) = *(float *)((nint)matrix + 32) + *(float *)((nint)Mat + 32);
-        Alumina.Math.Matrix3x3 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static Alumina.Math.Matrix3x3 *Subtract(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         *(float *)matrix = *(float *)matrix - *(float *)Mat;
@@ -450,8 +434,7 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = *(float *)((nint)matrix + 24) - *(float *)((nint)Mat + 24);
         *(float *)((nint)matrix + 28) = *(float *)((nint)matrix + 28) - *(float *)((nint)Mat + 28);
         *(float *)((nint)matrix + 32) = *(float *)((nint)matrix + 32) - *(float *)((nint)Mat + 32);
-        Alumina.Math.Matrix3x3 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static Alumina.Math.Matrix3x3 *Multiply(Alumina.Math.Matrix3x3 *matrix, float *k) {
         *(float *)matrix = *(float *)matrix * *k;
@@ -463,8 +446,7 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = *(float *)((nint)matrix + 24) * *k;
         *(float *)((nint)matrix + 28) = *(float *)((nint)matrix + 28) * *k;
         *(float *)((nint)matrix + 32) = *(float *)((nint)matrix + 32) * *k;
-        Alumina.Math.Matrix3x3 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static Alumina.Math.Matrix3x3 *Multiply(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         float m11 = *(float *)matrix;
@@ -485,8 +467,7 @@ internal partial class Module
         *(float *)((nint)matrix + 24) = m31 * *(float *)Mat + m32 * *(float *)((nint)Mat + 12) + m33 * *(float *)((nint)Mat + 24);
         *(float *)((nint)matrix + 28) = m31 * *(float *)((nint)Mat + 4) + m32 * *(float *)((nint)Mat + 16) + m33 * *(float *)((nint)Mat + 28);
         *(float *)((nint)matrix + 32) = m31 * *(float *)((nint)Mat + 8) + m32 * *(float *)((nint)Mat + 20) + m33 * *(float *)((nint)Mat + 32);
-        Alumina.Math.Matrix3x3 *result = matrix;
-        return result;
+        return matrix;
     }
     public unsafe static bool AreEqual(Alumina.Math.Matrix3x3 *matrix, Alumina.Math.Matrix3x3 *Mat) {
         uint equal;
@@ -534,7 +515,6 @@ internal partial class Module
         *(float *)((nint)matrix + 52) = *(float *)((nint)Mat + 52);
         *(float *)((nint)matrix + 56) = *(float *)((nint)Mat + 56);
         *(float *)((nint)matrix + 60) = *(float *)((nint)Mat + 60);
-        Alumina.Math.Matrix4x4 *result = matrix;
-        return result;
+        return matrix;
     }
 }
